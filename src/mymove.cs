@@ -157,7 +157,7 @@ public class mymove : MonoBehaviour
             Resources.Load("baby_shark/baby_shark (121)") as AudioClip,
             Resources.Load("baby_shark/baby_shark (122)") as AudioClip,
             Resources.Load("baby_shark/baby_shark (123)") as AudioClip,
-            Resources.Load("baby_shark/baby_shark (114)") as AudioClip,
+            Resources.Load("baby_shark/baby_shark (124)") as AudioClip,
             Resources.Load("baby_shark/baby_shark (125)") as AudioClip,
             Resources.Load("baby_shark/baby_shark (126)") as AudioClip,
             Resources.Load("baby_shark/baby_shark (127)") as AudioClip,

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -204,5 +205,17 @@ public class GameTests
         Assert.True(bar.fillAmount > 0);
         Steps(2);
         Assert.Equal(0, bar.fillAmount);
+    }
+
+    [Fact]
+    public void EachPlaceOfBothSongsHoldsTheClipOfItsNumber()
+    {
+        Game.Build(2);
+        Steps(1);
+        foreach (AudioClip[] song in new[] { Find("shark_1").GetComponent<mymove>().baby_shark, Find("shark_2").GetComponent<mymove2>().baby_shark })
+        {
+            Assert.Equal(291, song.Length);
+            Assert.All(song.Select((clip, i) => (clip, i)), c => Assert.Equal("baby_shark (" + (c.i + 1) + ")", c.clip.name));
+        }
     }
 }
