@@ -147,16 +147,17 @@ namespace UnityEngine
             byte[] wav = File.ReadAllBytes(file);
             int byteRate = 0;
             int dataSize = 0;
-            for (int at = 12; at + 8 <= wav.Length; at += 8 + BitConverter.ToInt32(wav, at + 4))
+            for (int at = 12, size = 0; at + 8 <= wav.Length; at += 8 + size + (size & 1))
             {
                 string id = System.Text.Encoding.ASCII.GetString(wav, at, 4);
+                size = BitConverter.ToInt32(wav, at + 4);
                 if (id == "fmt ")
                 {
                     byteRate = BitConverter.ToInt32(wav, at + 16);
                 }
                 else if (id == "data")
                 {
-                    dataSize = BitConverter.ToInt32(wav, at + 4);
+                    dataSize = size;
                 }
             }
             return new AudioClip { name = Path.GetFileNameWithoutExtension(file), length = byteRate == 0 ? 0 : (float)dataSize / byteRate };
