@@ -110,12 +110,13 @@ public static class Game
         }
         if (verb == "touch" && words.Length == 3)
         {
-            string missing = words.Skip(1).FirstOrDefault(name => Find(name) == null);
-            if (missing != null)
+            GameObject a = Find(words[1]);
+            GameObject b = Find(words[2]);
+            if (a == null || b == null)
             {
-                return "no object named " + missing;
+                return "no object named " + (a == null ? words[1] : words[2]);
             }
-            PlayerLoop.Contact(Find(words[1]), Find(words[2]));
+            PlayerLoop.Contact(a, b);
             return null;
         }
         if ((verb == "drag" && words.Length == 4) || (verb == "up" && words.Length == 2))

@@ -47,7 +47,7 @@ namespace UnityEngine
         // The contact that the engine's physics would find: both sides hear of it, each getting the other.
         public static void Contact(GameObject a, GameObject b)
         {
-            if (!Live().Contains(a) || !Live().Contains(b))
+            if (!IsLive(a) || !IsLive(b))
             {
                 return;
             }
@@ -59,7 +59,7 @@ namespace UnityEngine
 
         public static void Send<T>(GameObject target, Action<T> handler)
         {
-            if (Live().Contains(target))
+            if (IsLive(target))
             {
                 target.components.OfType<T>().ToList().ForEach(handler);
             }
@@ -77,10 +77,20 @@ namespace UnityEngine
             return scene.Where(o => o.activeSelf).ToList();
         }
 
+        private static bool IsLive(GameObject gameObject)
+        {
+            return gameObject.activeSelf && scene.Contains(gameObject);
+        }
+
+        private static List<Behaviour> Behaviours()
+        {
+            return Live().SelectMany(o => o.components.OfType<Behaviour>()).ToList();
+        }
+
         private static void Wake()
         {
             List<Behaviour> sleeping;
-            while ((sleeping = Live().SelectMany(o => o.components.OfType<Behaviour>()).Where(b => !b.awoken).ToList()).Count > 0)
+            while ((sleeping = Behaviours().Where(b => !b.awoken).ToList()).Count > 0)
             {
                 foreach (Behaviour behaviour in sleeping)
                 {
@@ -88,7 +98,7 @@ namespace UnityEngine
                     Invoke(behaviour, "Awake");
                 }
             }
-            foreach (Behaviour behaviour in Live().SelectMany(o => o.components.OfType<Behaviour>()).Where(b => !b.started).ToList())
+            foreach (Behaviour behaviour in Behaviours().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Invoke(behaviour, "Start");
@@ -104,7 +114,7 @@ namespace UnityEngine
         {
             foreach (Behaviour behaviour in gameObject.components.OfType<Behaviour>().ToList())
             {
-                if (gameObject.activeSelf && scene.Contains(gameObject))
+                if (IsLive(gameObject))
                 {
                     Invoke(behaviour, method, args);
                 }
