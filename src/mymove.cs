@@ -21,6 +21,7 @@ public class mymove : MonoBehaviour
     private Animator anim;
     private bool isEat;
     private bool isDead;
+    private bool isDiedPlayed;
     private bool isRight = true;
     private Vector3 direction;
     private Vector3 movement;
@@ -408,11 +409,13 @@ public class mymove : MonoBehaviour
         // Runs on every physics step after death until the object is removed, not just once.
         if (isDead)
         {
-            // The isPlaying guard stops the death sound from being restarted on each of those
-            // steps. It also waits for any song clip still playing to finish first.
-            if (!GetComponent<AudioSource>().isPlaying)
+            // isDiedPlayed stops the death sound from being restarted on each of those steps, since
+            // a one-shot does not set isPlaying. The isPlaying guard waits for any song clip still
+            // playing to finish first.
+            if (!isDiedPlayed && !GetComponent<AudioSource>().isPlaying)
             {
                 GetComponent<AudioSource>().PlayOneShot(died);
+                isDiedPlayed = true;
             }
 
             // Animator parameter "state" is set to 2 for the death animation.

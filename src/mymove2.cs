@@ -25,6 +25,7 @@ public class mymove2 : MonoBehaviour {
     private Animator anim;
     private bool isEat;
     private bool isDead;
+    private bool isDiedPlayed;
     private Vector3 direction;
     private Vector3 movement;
     /// <summary>
@@ -384,13 +385,14 @@ public class mymove2 : MonoBehaviour {
             }
         }
         // This block runs on every physics step after death until the object is removed. The died
-        // sound is retriggered whenever the source falls silent. Animator "state" 2 must map to
+        // sound plays once, since a one-shot does not set isPlaying. Animator "state" 2 must map to
         // the death animation.
         if( isDead ) {
             // If a song clip is still playing on the same AudioSource, the died sound waits until
             // that clip ends, or until the object is destroyed.
-            if( !GetComponent<AudioSource>().isPlaying ) {
+            if( !isDiedPlayed && !GetComponent<AudioSource>().isPlaying ) {
                 GetComponent<AudioSource>().PlayOneShot( died );
+                isDiedPlayed = true;
             }
             anim.SetInteger( "state",2 );
             // Destroy is requested again on each step. Removal happens 0.5 s after the first

@@ -117,22 +117,25 @@ public class GameTests
         Assert.Equal(42, shark.speed);
     }
 
-    [Fact]
-    public void AnEmptyBarKillsTheSharkHalfASecondAfterTheDiedSound()
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void AnEmptyBarKillsTheSharkHalfASecondAfterTheDiedSoundPlayedOnce(int player)
     {
-        Game.Build(1);
-        GameObject shark = Find("shark_1");
+        Game.Build(2);
+        GameObject shark = Find("shark_" + player);
         AudioSource audio = shark.GetComponent<AudioSource>();
         Steps(499);
-        Assert.True(shark.GetComponent<mymove>().cooldown.fillAmount > 0);
+        Assert.True(Find("bar_" + player).GetComponent<Image>().fillAmount > 0);
         Assert.Null(audio.lastOneShot);
         Steps(3);
         Assert.Equal("died", audio.lastOneShot.name);
         Assert.Equal(2, shark.GetComponent<Animator>().GetInteger("state"));
         Steps(23);
-        Assert.NotNull(Find("shark_1"));
+        Assert.Equal(1, audio.oneShots);
+        Assert.NotNull(Find("shark_" + player));
         Steps(1);
-        Assert.Null(Find("shark_1"));
+        Assert.Null(Find("shark_" + player));
         Assert.Equal(0, PlayerPrefs.GetInt("Shark"));
     }
 

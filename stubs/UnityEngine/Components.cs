@@ -79,10 +79,13 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
 
-        // No sound device stands behind this: the stand-in keeps the last one-shot for the start to show.
+        // No sound device stands behind this: the stand-in keeps the last one-shot, and how many were
+        // started, for the start to show.
         public AudioClip lastOneShot { get; private set; }
+        public int oneShots { get; private set; }
 
-        // True until the clip last started has run its length in game time.
+        // True until the clip last started with Play has run its length in game time; as in the engine,
+        // one-shots leave it as it is.
         public bool isPlaying => Time.time < playingUntil;
 
         public void Play()
@@ -93,7 +96,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip oneShot)
         {
             lastOneShot = oneShot;
-            playingUntil = Time.time + (oneShot != null ? oneShot.length : 0);
+            oneShots++;
         }
     }
 
