@@ -172,11 +172,11 @@ public static class Game
             AnimatorStateInfo info = anim.GetCurrentAnimatorStateInfo(0);
             AudioSource audio = o.GetComponent<AudioSource>();
             return string.Format(CultureInfo.InvariantCulture,
-                "position {0} velocity {1} flipX {2} bar {3:0.000} anim {4} state {5} clip {6} {7} one-shot {8} x{12} scale {9} speed {10} eat {11}",
+                "position {0} velocity {1} flipX {2} bar {3:0.000} anim {4} state {5} clip {6} {7} one-shot {8} x{9} scale {10} speed {11} eat {12}",
                 V(t.position), V(o.GetComponent<Rigidbody2D>().velocity), o.GetComponent<SpriteRenderer>().flipX,
                 (float)shark.cooldown.fillAmount, new[] { "eat", "eat2" }.FirstOrDefault(info.IsName) ?? Animator.entryState,
                 anim.GetInteger("state"), Clip(audio.clip), audio.isPlaying ? "playing" : "silent", Clip(audio.lastOneShot),
-                V(t.localScale), (float)shark.speed, (int)shark.eat, audio.oneShots);
+                audio.oneShots, V(t.localScale), (float)shark.speed, (int)shark.eat);
         }
         if (o.GetComponent<animCoral>() != null)
         {
