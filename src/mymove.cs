@@ -364,8 +364,7 @@ public class mymove : MonoBehaviour
             {
                 // The joystick direction is scaled by speed directly, so the stick's magnitude
                 // also sets how fast the fish swims.
-                Vector3 v = new Vector3(direction.x, direction.y, 0);
-                GetComponent<Rigidbody2D>().velocity = v * speed;
+                GetComponent<Rigidbody2D>().velocity = new Vector3(direction.x, direction.y, 0) * speed;
             }
 
             // Facing is frozen while the eat animation plays, so turning the stick mid-bite does

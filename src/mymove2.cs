@@ -357,8 +357,7 @@ public class mymove2 : MonoBehaviour {
             // Velocity is only written while the joystick is deflected. When the stick is
             // released, the body keeps its last velocity rather than stopping.
             if( direction.magnitude != 0 ) {
-                Vector3 displacement = new Vector3( direction.x,direction.y,0f );
-                GetComponent<Rigidbody2D>().velocity = ( displacement * speed );
+                GetComponent<Rigidbody2D>().velocity = new Vector3( direction.x,direction.y,0f ) * speed;
             }
             // The facing direction is frozen while the eat animation plays, so the sprite does not
             // flip mid-bite. Zero horizontal input keeps the previous facing.
