@@ -366,7 +366,7 @@ public class mymove2 : MonoBehaviour {
             } else if( direction.x > 0 && !isEat ) {
                 isRight = true;
             }
-            rb.AddForce( (Vector2)movement * speed );
+            rb.AddForce( movement * speed );
             // isEat reflects the state at this step and is read by the facing check on the next
             // step. The first step after anim.Play("eat2") may still report the old state, since
             // Play takes effect on the next animator update.
